@@ -2,6 +2,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -22,11 +24,13 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
+		internal static List<GameObject> all = new List<GameObject>();
 		internal List<Component> components = new List<Component>();
 		public Transform transform;
 
 		public GameObject()
 		{
+			all.Add(this);
 			transform = AddComponent<Transform>();
 		}
 
@@ -67,8 +71,61 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
+		internal bool started;
+		internal List<IEnumerator> routines = new List<IEnumerator>();
+
 		public void StartCoroutine(IEnumerator routine)
 		{
+			if (routine.MoveNext())
+			{
+				routines.Add(routine);
+			}
+		}
+	}
+
+	// The engine's frame loop, which the example and the tests drive.
+	public static class Engine
+	{
+		public static void Step(float seconds)
+		{
+			Time.time += seconds;
+			GameObject.all.RemoveAll(g => !g);
+			foreach (var b in Behaviours())
+			{
+				if (!b.started)
+				{
+					b.started = true;
+					Send(b, "Main");
+				}
+				Send(b, "Update");
+			}
+			foreach (var b in Behaviours())
+			{
+				b.routines.RemoveAll(r => !(r.Current is WaitForSeconds w && Time.time < w.until) && !r.MoveNext());
+			}
+			foreach (var b in Behaviours())
+			{
+				Send(b, "LateUpdate");
+			}
+		}
+
+		static IEnumerable<MonoBehaviour> Behaviours()
+		{
+			foreach (var g in GameObject.all)
+			{
+				foreach (var b in g.components.OfType<MonoBehaviour>())
+				{
+					if (g && b.enabled)
+					{
+						yield return b;
+					}
+				}
+			}
+		}
+
+		static void Send(MonoBehaviour b, string message)
+		{
+			b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, null);
 		}
 	}
 
