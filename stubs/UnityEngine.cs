@@ -1,9 +1,8 @@
-// Stand-in for the Unity engine: only the members that the scripts, the example and the tests call.
+// Stand-in for the Unity engine, with only the members that this project calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -24,8 +23,8 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		internal static List<GameObject> all = new List<GameObject>();
-		internal List<Component> components = new List<Component>();
+		internal static List<GameObject> all = new();
+		internal List<Component> components = new();
 		public Transform transform;
 
 		public GameObject()
@@ -72,7 +71,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
-		internal List<IEnumerator> routines = new List<IEnumerator>();
+		internal List<IEnumerator> routines = new();
 
 		public void StartCoroutine(IEnumerator routine)
 		{
@@ -83,7 +82,7 @@ namespace UnityEngine
 		}
 	}
 
-	// The engine's frame loop, which the example and the tests drive.
+	// Not in Unity: drives its frame loop.
 	public static class Engine
 	{
 		public static void Step(float seconds)
@@ -111,21 +110,12 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Behaviours()
 		{
-			foreach (var g in GameObject.all)
-			{
-				foreach (var b in g.components.OfType<MonoBehaviour>())
-				{
-					if (g && b.enabled)
-					{
-						yield return b;
-					}
-				}
-			}
+			return GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.gameObject && b.enabled);
 		}
 
 		static void Send(MonoBehaviour b, string message)
 		{
-			b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, null);
+			b.GetType().GetMethod(message)?.Invoke(b, null);
 		}
 	}
 
@@ -138,7 +128,7 @@ namespace UnityEngine
 	public class Material
 	{
 		public Color color;
-		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
+		Dictionary<string, Vector2> offsets = new(), scales = new();
 
 		public void SetTextureOffset(string name, Vector2 offset)
 		{
@@ -173,7 +163,7 @@ namespace UnityEngine
 
 	public class Animation : Behaviour, IEnumerable
 	{
-		List<AnimationState> states = new List<AnimationState>();
+		List<AnimationState> states = new();
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
 
@@ -196,11 +186,6 @@ namespace UnityEngine
 		{
 			this.x = x;
 			this.y = y;
-		}
-
-		public override string ToString()
-		{
-			return $"({x:F2}, {y:F2})";
 		}
 	}
 
@@ -288,8 +273,11 @@ namespace UnityEngine
 
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args)
+		internal string className;
+
+		public AndroidJavaObject(string className)
 		{
+			this.className = className;
 		}
 
 		public void Dispose()
@@ -299,18 +287,21 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
+		// The device's answers, by "class.member".
+		public static Dictionary<string, object> device = new();
+
 		public AndroidJavaClass(string className) : base(className)
 		{
 		}
 
 		public T GetStatic<T>(string fieldName)
 		{
-			throw new NotImplementedException();
+			return (T)device[className + "." + fieldName];
 		}
 
 		public T CallStatic<T>(string methodName, params object[] args)
 		{
-			throw new NotImplementedException();
+			return (T)device[className + "." + methodName];
 		}
 	}
 }
