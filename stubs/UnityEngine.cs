@@ -94,7 +94,7 @@ namespace UnityEngine
 				if (!b.started)
 				{
 					b.started = true;
-					Send(b, "Main");
+					Send(b, "Start");
 				}
 				Send(b, "Update");
 			}

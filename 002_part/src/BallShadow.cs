@@ -37,7 +37,7 @@ public class BallShadow : UnityEngine.MonoBehaviour
 		GetComponent<UnityEngine.Renderer>().enabled = enable;
 	}
 
-	public virtual void Main()
+	public virtual void Start()
 	{
 		target = transform.parent.GetComponent(typeof(UnityEngine.Transform)) as UnityEngine.Transform;
 		parent = transform.parent.GetComponent(typeof(UnityEngine.Renderer)) as UnityEngine.Renderer;

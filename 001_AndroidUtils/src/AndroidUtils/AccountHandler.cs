@@ -14,7 +14,7 @@ namespace AndroidUtils
 				AccountData[] retVal = null;
 				using(var cls1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 				{
-					AndroidJavaObject activity = cls1.GetStatic<AndroidJavaObject>("currentActivity");
+					using AndroidJavaObject activity = cls1.GetStatic<AndroidJavaObject>("currentActivity");
 					using (var cls = new AndroidJavaClass ("com.g4m3.account.AccountInfo")) 
 					{
 						string result = cls.CallStatic<string> ("getAccounts", activity);
