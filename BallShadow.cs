@@ -14,15 +14,11 @@ public class BallShadow : UnityEngine.MonoBehaviour
 		// Shrinks with height, e.g. y = 0 gives 0.7 (clamped to 0.6) and y = 10 gives about 0.31.
 		scale = (0.2f + (0.5f / UnityEngine.Mathf.Exp(target.position.y * 0.15f)));
 		// Equals e^-y, so fully opaque is capped at 0.75 and high balls stay at least 0.2.
-		alpha = (1 / UnityEngine.Mathf.Exp(target.position.y * 1) / 1);
+		alpha = 1 / UnityEngine.Mathf.Exp(target.position.y);
 
 		UnityEngine.Vector3 position = transform.position;
 		position.x = target.position.x;
-		transform.position = position;
-		position = transform.position;
 		position.z = target.position.z;
-		transform.position = position;
-		position = transform.position;
 		// Only x and z follow the target, and height stays fixed.
 		position.y = 0.02f;
 		transform.position = position;
@@ -33,13 +29,13 @@ public class BallShadow : UnityEngine.MonoBehaviour
 
 		// The shadow shows only while the parent's renderer is shown.
 		if (!parent.GetComponent<UnityEngine.Renderer>().enabled) { enable = false; }
-		if (parent.GetComponent<UnityEngine.Renderer>().enabled == true) { enable = true; }
+		if (parent.GetComponent<UnityEngine.Renderer>().enabled) { enable = true; }
 		GetComponent<UnityEngine.Renderer>().enabled = enable;
 	}
 
 	public virtual void Start()
 	{
-		target = transform.parent.GetComponent(typeof(UnityEngine.Transform)) as UnityEngine.Transform;
-		parent = transform.parent.GetComponent(typeof(UnityEngine.Renderer)) as UnityEngine.Renderer;
+		target = transform.parent.GetComponent<UnityEngine.Transform>();
+		parent = transform.parent.GetComponent<UnityEngine.Renderer>();
 	}
 }

@@ -15,11 +15,7 @@ public class PlayerShadow : UnityEngine.MonoBehaviour
 
 		UnityEngine.Vector3 position = transform.position;
 		position.x = target.position.x;
-		transform.position = position;
-		position = transform.position;
 		position.z = target.position.z;
-		transform.position = position;
-		position = transform.position;
 		position.y = 0.02f;
 		transform.position = position;
 	}

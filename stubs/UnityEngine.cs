@@ -48,12 +48,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			return (T)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.components.Find(type.IsInstanceOfType);
+			return (T)gameObject.components.Find(typeof(T).IsInstanceOfType);
 		}
 	}
 
