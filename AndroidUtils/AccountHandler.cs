@@ -12,9 +12,9 @@ namespace AndroidUtils
 			try
 			{
 				AccountData[] retVal = null;
-				using(var cls1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+				using(var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 				{
-					using AndroidJavaObject activity = cls1.GetStatic<AndroidJavaObject>("currentActivity");
+					using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 					using (var cls = new AndroidJavaClass ("com.g4m3.account.AccountInfo")) 
 					{
 						string result = cls.CallStatic<string> ("getAccounts", activity);
